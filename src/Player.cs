@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class Player : Animal
+{
+    public int speed;
+    public int damge;
+    public int Health;
+    public bool IsDeath;
+    public bool isActive;
+    public bool isAIActive;
+    // Use this for initialization
+    void Start()
+    {
+        // Pushes the inspector values into the Animal base before the animator is fetched.
+        setSpeed(speed);
+        setHealth(Health);
+        setDamageAmount(damge);
+        CharactorAnimator = GetComponent<Animator>();
+    }
+}
