@@ -46,6 +46,22 @@ public class GameManager : SingletonForScripts<GameManager> {
 		
 		SingletonForScripts<AdsManager>.Instance.RequestAd();
 	}
+
+	void Update()
+	{
+		Update_IncreaseTime();
+	}
+
+	//GamePlay is level 1
+	void OnLevelWasLoaded(int level)
+	{
+		if(level==1)
+		{
+			SetGameState(GameState.GamePlay);
+			LoadDataAfterUserPrefLoad();
+			SpecialAttackButtons();
+		}
+	}
 	
 	//Save DATA
 	public void saveData()
