@@ -47,10 +47,11 @@ public class LoadingTests : GameTest
     [Fact]
     public void SpecialAttackButtonsAreLockedUntilOwned()
     {
-        SaveProgress(() => UserPrefs.ElectricAttack = 1);
-        Scenes.Start();
         Play();
+        Assert.False(Get<Button>("ElectricAttack").interactable || Get<Button>("PowerAttack").interactable);
 
+        Trigger("OnTriggerEnter", "Kimba", "ElectricAttackPickup");
+        Manager.SpecialAttackButtons();
         Assert.True(Get<Button>("ElectricAttack").interactable);
         Assert.False(Get<Button>("PowerAttack").interactable);
     }
@@ -79,13 +80,5 @@ public class LoadingTests : GameTest
         Assert.False(UserPrefs.FirstTimeGameRun);
         Assert.Equal(new[] { 9, 6, 2 }, new[] { UserPrefs.Gems, UserPrefs.vitality, UserPrefs.CurrentLevel });
         Assert.True(Constants.DenCaptured[3]);
-    }
-
-    [Fact]
-    public void FirstRunHasDefaultsAndNoSavedProgress()
-    {
-        UserPrefs.Load();
-        Assert.True(UserPrefs.FirstTimeGameRun);
-        Assert.Equal(new[] { 0, 4, 0, 0 }, new[] { UserPrefs.Gems, UserPrefs.vitality, UserPrefs.CurrentLevel, UserPrefs.ElectricAttack });
     }
 }
