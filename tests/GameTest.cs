@@ -8,7 +8,7 @@ using UnityEngine.UI;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test starts the game as a new run of the host, with PlayerPrefs in a scratch file.
-public abstract class GameTest
+public abstract class GameTest : IDisposable
 {
     protected readonly StringWriter Log = new StringWriter();
 
@@ -18,6 +18,11 @@ public abstract class GameTest
         NewRun();
         Console.SetOut(Log);
         Scenes.Start();
+    }
+
+    public void Dispose()
+    {
+        File.Delete(Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS"));
     }
 
     // What a new start of the program would find: nothing but the saved file.
