@@ -75,8 +75,8 @@ public static class Scenes
         effects.Effects = new[] { Make(Constants.DustEffect, active: false), Make(Constants.LeavesFalling, active: false) };
         effects.NightVision = Make("NightVision", parent: camera);
         effects.NightVision.AddComponent<DemoAdvancedNightVision>().enabled = false;
-        ui.Buttons[12].onClick.AddListener(() => SingletonForScripts<EffectReferance>.Instance.ActiveNightVision());
-        ui.Buttons[4].onClick.AddListener(() => Manager.Start_TimeTravel());
+        ui.Buttons.First(b => b.name == Constants.NightVision).onClick.AddListener(() => SingletonForScripts<EffectReferance>.Instance.ActiveNightVision());
+        ui.Buttons.First(b => b.name == Constants.SleepButton).onClick.AddListener(() => Manager.Start_TimeTravel());
 
         UniStormMobileWeatherSystem_C weather = Make("UniStorm", "UniStorm").AddComponent<UniStormMobileWeatherSystem_C>();
         weather.realStartTime = 20;
