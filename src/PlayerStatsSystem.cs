@@ -52,7 +52,7 @@ public class PlayerStatsSystem : MonoBehaviour
 	
 	void FixedUpdate ()
     {
-        if (!isCub)
+        if (!isCub && !GetComponent<Controller>().IsEnemy)
         {
             
             Update_descreaseThirst();
@@ -69,14 +69,15 @@ public class PlayerStatsSystem : MonoBehaviour
     }
     void CheckDeath()
     {
-        // At 0.5 hunger or less the hunger bar flashes through its animator and stamina is reset;
-        // above that the flashing stops and alpha returns to 1.
+        // At 0.5 hunger or less stamina is reset and, for the active player, the top bar's hunger
+        // bar flashes through its animator; above that the flashing stops and alpha returns to 1.
         if (CurrentHunger <= 0.5f)
         {
-            GameObject.Find("TopStats").GetComponent<PlayerSelectionSystem>().Hunger.transform.parent.GetComponent<Animator>().enabled = true;
+            if (isActivePlayer)
+                GameObject.Find("TopStats").GetComponent<PlayerSelectionSystem>().Hunger.transform.parent.GetComponent<Animator>().enabled = true;
             GetComponent<Controller>().ResetStamina();
         }
-        else
+        else if (isActivePlayer)
         {
             GameObject.Find("TopStats").GetComponent<PlayerSelectionSystem>().Hunger.transform.parent.GetComponent<Animator>().enabled = false;
             GameObject.Find("TopStats").GetComponent<PlayerSelectionSystem>().Hunger.transform.parent.GetComponent<CanvasGroup>().alpha = 1;
@@ -323,9 +324,6 @@ public class PlayerStatsSystem : MonoBehaviour
 
     private void InstanciatePlayerHud()
     {
-        // The placeholder object is replaced by the loaded prefab below in both branches.
-        tempObj = new GameObject();
-
         if (!isCub)
         {
             tempObj = (GameObject)Instantiate(Resources.Load("UIPrefabs/Player1"));

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 
 public class StatsTests : GameTest
@@ -28,17 +30,32 @@ public class StatsTests : GameTest
         GameObject bar = Find("HungerBar");
         Get<PlayerCollisionSystem>("Kimba").isSprint = true;
         Stats("Kimba").CurrentHunger = 0.5f;
-        Stats("Nada").CurrentHunger = 0.5f;
         Engine.Run(Engine.FrameTime);
         Assert.True(bar.GetComponent<Animator>().enabled);
         Assert.False(Get<PlayerCollisionSystem>("Kimba").isSprint);
 
+        // The bar follows the active player alone, not a hungry partner.
         bar.GetComponent<CanvasGroup>().alpha = 0.2f;
         Stats("Kimba").CurrentHunger = 1;
-        Stats("Nada").CurrentHunger = 1;
+        Stats("Nada").CurrentHunger = 0.5f;
         Engine.Run(Engine.FrameTime);
         Assert.False(bar.GetComponent<Animator>().enabled);
         Assert.Equal(1, bar.GetComponent<CanvasGroup>().alpha);
+    }
+
+    [Fact]
+    public void AnEnemyHasNoStatsToDrainOrShow()
+    {
+        GameObject enemy = new GameObject("Lioness");
+        enemy.AddComponent<Controller>().IsEnemy = true;
+        enemy.AddComponent<PlayerStatsSystem>();
+        TextWriter console = Console.Error;
+        StringWriter errors = new StringWriter();
+        Console.SetError(errors);
+        Engine.Run(1);
+        Console.SetError(console);
+        Assert.Equal("", errors.ToString());
+        Assert.False(Find("HungerBar").GetComponent<Animator>().enabled);
     }
 
     [Fact]
