@@ -10,7 +10,7 @@ using UnityEngine.UI;
 
 public static class Scenes
 {
-    private static GameManager Manager { get { return SingletonForScripts<GameManager>.Instance; } }
+    private static GameManager Manager { get { return GameManager.Instance; } }
 
     // Registers the scenes and prefabs, creates the boot objects and loads MainMenu.
     public static void Start()
@@ -75,7 +75,7 @@ public static class Scenes
         effects.Effects = new[] { Make(Constants.DustEffect, active: false), Make(Constants.LeavesFalling, active: false) };
         effects.NightVision = Make("NightVision", parent: camera);
         effects.NightVision.AddComponent<DemoAdvancedNightVision>().enabled = false;
-        ui.Buttons.First(b => b.name == Constants.NightVision).onClick.AddListener(() => SingletonForScripts<EffectReferance>.Instance.ActiveNightVision());
+        ui.Buttons.First(b => b.name == Constants.NightVision).onClick.AddListener(() => EffectReferance.Instance.ActiveNightVision());
         ui.Buttons.First(b => b.name == Constants.SleepButton).onClick.AddListener(() => Manager.Start_TimeTravel());
 
         UniStormMobileWeatherSystem_C weather = Make("UniStorm", "UniStorm").AddComponent<UniStormMobileWeatherSystem_C>();

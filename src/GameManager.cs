@@ -113,11 +113,11 @@ public class GameManager : SingletonForScripts<GameManager> {
                 break;
 
             case GameState.MAINMENU:
-				SingletonForScripts<SoundManager>.Instance.GetAllOtherSoundEffect ();
+				SoundManager.Instance.GetAllOtherSoundEffect ();
                 break;
 
             case GameState.GamePlay:
-				SingletonForScripts<SoundManager>.Instance.GetAllOtherSoundEffect ();
+				SoundManager.Instance.GetAllOtherSoundEffect ();
                 break;
 
         }
@@ -204,20 +204,20 @@ public class GameManager : SingletonForScripts<GameManager> {
 	
 	public void ResetGamePlay()
 	{
-		SingletonForScripts<UIReferenceManager>.Instance.HideHud();
+		UIReferenceManager.Instance.HideHud();
 		Invoke("ReStartLevel",5f);
 	}
 	//Special Atatck Bottons LOcking Unlocking
 	public void SpecialAttackButtons()
 	{
 		if(UserPrefs.ElectricAttack>0)
-			SingletonForScripts<UIReferenceManager>.Instance.UnLockButton("ElectricAttack");
+			UIReferenceManager.Instance.UnLockButton("ElectricAttack");
 		else
-			SingletonForScripts<UIReferenceManager>.Instance.LockButton("ElectricAttack");
+			UIReferenceManager.Instance.LockButton("ElectricAttack");
 		if(UserPrefs.PowerAttack>0)
-			SingletonForScripts<UIReferenceManager>.Instance.UnLockButton("PowerAttack");
+			UIReferenceManager.Instance.UnLockButton("PowerAttack");
 		else
-			SingletonForScripts<UIReferenceManager>.Instance.LockButton("PowerAttack");
+			UIReferenceManager.Instance.LockButton("PowerAttack");
 	}
 	//For MainMenu
 	
@@ -238,12 +238,12 @@ public class GameManager : SingletonForScripts<GameManager> {
 			Time.timeScale=1f;
 			this.SaveAllData ();
 			this.saveData();
-			SingletonForScripts<GameManager>.Instance.SetGameState(GameManager.GameState.MAINMENU);
+			GameManager.Instance.SetGameState(GameManager.GameState.MAINMENU);
 			Application.LoadLevelAsync (Constants.MainMenu);
 			break;
 		case 1:
 			Time.timeScale=1f;
-			SingletonForScripts<SoundManager>.Instance.PlayMenuBGSound ();
+			SoundManager.Instance.PlayMenuBGSound ();
 			Application.LoadLevelAsync (Constants.GamePlay);
 			break;
 		}

@@ -26,11 +26,11 @@ public class PlayerCollisionSystem : MonoBehaviour
         // this component leave the HUD alone.
         if (_controller.isActive)
         {
-            SingletonForScripts<UIReferenceManager>.Instance.HideButton("Eat");
-            SingletonForScripts<UIReferenceManager>.Instance.HideButton("Drink");
-            SingletonForScripts<UIReferenceManager>.Instance.HideButton("Mate");
-            SingletonForScripts<UIReferenceManager>.Instance.HideButton("Pee");
-            SingletonForScripts<UIReferenceManager>.Instance.HideButton("Sleep");
+            UIReferenceManager.Instance.HideButton("Eat");
+            UIReferenceManager.Instance.HideButton("Drink");
+            UIReferenceManager.Instance.HideButton("Mate");
+            UIReferenceManager.Instance.HideButton("Pee");
+            UIReferenceManager.Instance.HideButton("Sleep");
            
         }
     }
@@ -54,7 +54,7 @@ public class PlayerCollisionSystem : MonoBehaviour
         {
             inDenArea = true;
             DenObject = other.gameObject;
-            SingletonForScripts<UIReferenceManager>.Instance.ShowButton("DenStats");
+            UIReferenceManager.Instance.ShowButton("DenStats");
             other.GetComponent<DenScript>().DisplayStats();
         }
 
@@ -62,23 +62,23 @@ public class PlayerCollisionSystem : MonoBehaviour
         // each other.
         if (other.gameObject.tag == "DenArea" && !other.gameObject.GetComponent<DenScript>().OwnDen)
         {
-            SingletonForScripts<UIReferenceManager>.Instance.ShowButton("Pee");
+            UIReferenceManager.Instance.ShowButton("Pee");
         }
 
         if (other.gameObject.tag == "DenArea" && other.gameObject.GetComponent<DenScript>().OwnDen)
         {
-            SingletonForScripts<UIReferenceManager>.Instance.ShowButton("Sleep");
+            UIReferenceManager.Instance.ShowButton("Sleep");
         }
         if (other.gameObject.tag == "Dead")
         {
-            SingletonForScripts<UIReferenceManager>.Instance.ShowButton("Eat");
+            UIReferenceManager.Instance.ShowButton("Eat");
             canEat = true;
             TargetEatObject = other.gameObject;
         }
 
         if (other.gameObject.tag == "JoinClan")
         {
-            SingletonForScripts<UIReferenceManager>.Instance.ShowButton("JoinClan");
+            UIReferenceManager.Instance.ShowButton("JoinClan");
             ClanObject = other.gameObject;
         }
 
@@ -86,12 +86,12 @@ public class PlayerCollisionSystem : MonoBehaviour
         // Sprint for Drink until the exit handler reverses it.
         if (other.gameObject.tag == "Water")
         {
-            SingletonForScripts<SoundManager>.Instance.playAnimalSound("Water");
+            SoundManager.Instance.playAnimalSound("Water");
             isSwim = true;
             _controller.ResetStamina();
             this.GetComponents<CapsuleCollider>()[0].center = new Vector3(0, 1.2f, 0.7f);
-            SingletonForScripts<UIReferenceManager>.Instance.ShowButton("Drink");
-            SingletonForScripts<UIReferenceManager>.Instance.HideButton("Sprint");
+            UIReferenceManager.Instance.ShowButton("Drink");
+            UIReferenceManager.Instance.HideButton("Sprint");
             canDrink = true;
         }
 
@@ -101,18 +101,18 @@ public class PlayerCollisionSystem : MonoBehaviour
         // set.
         if(inDenArea && DenObject.GetComponent<DenScript>().OwnDen && other.gameObject.tag=="PlayerPartner" && !other.GetComponent<Controller>().IsDeath && other.GetComponent<Controller>().isFemale && UserPrefs.CurrentLevel >= 4)
         {
-            SingletonForScripts<UIReferenceManager>.Instance.ShowButton("Mate");
+            UIReferenceManager.Instance.ShowButton("Mate");
             MateObject = other.gameObject;
         }
 
         if (other.gameObject.tag == "SneakArea" && !isSprint)
         {
-            SingletonForScripts<UIReferenceManager>.Instance.ShowButton("Sneak");
+            UIReferenceManager.Instance.ShowButton("Sneak");
         }
 
 		if(other.gameObject.tag == "Graveyard")
 		{
-			SingletonForScripts<EffectReferance>.Instance.ShowEffect("DustStorm");
+			EffectReferance.Instance.ShowEffect("DustStorm");
 		}
 
         // A pickup is counted and saved before the object is destroyed, so it cannot be collected
@@ -122,7 +122,7 @@ public class PlayerCollisionSystem : MonoBehaviour
             UserPrefs.ElectricAttack++;
             UserPrefs.Save();
             Destroy(other.gameObject);
-			SingletonForScripts<QuestManager>.Instance.TaskQuestCheck("FindElectricAttack");
+			QuestManager.Instance.TaskQuestCheck("FindElectricAttack");
         }
 
         if (other.gameObject.tag == "PowerAttack")
@@ -130,7 +130,7 @@ public class PlayerCollisionSystem : MonoBehaviour
             UserPrefs.PowerAttack++;
             UserPrefs.Save();
             Destroy(other.gameObject);
-			SingletonForScripts<QuestManager>.Instance.TaskQuestCheck("FindPowerAttack");
+			QuestManager.Instance.TaskQuestCheck("FindPowerAttack");
         }
     }
 
@@ -156,9 +156,9 @@ public class PlayerCollisionSystem : MonoBehaviour
             // Clearing DenObject here keeps the mate check from reading a den the animal has left.
             inDenArea = false;
             DenObject = null;
-            SingletonForScripts<UIReferenceManager>.Instance.HideButton("Pee");
-            SingletonForScripts<UIReferenceManager>.Instance.HideButton("Sleep");
-            SingletonForScripts<UIReferenceManager>.Instance.HideButton("DenStats");
+            UIReferenceManager.Instance.HideButton("Pee");
+            UIReferenceManager.Instance.HideButton("Sleep");
+            UIReferenceManager.Instance.HideButton("DenStats");
         }
 
         if (other.gameObject.tag == "Enemy")
@@ -169,22 +169,22 @@ public class PlayerCollisionSystem : MonoBehaviour
 
         if (other.gameObject.tag == "Dead")
         {
-            SingletonForScripts<UIReferenceManager>.Instance.HideButton("Eat");
+            UIReferenceManager.Instance.HideButton("Eat");
             canEat = false;
             TargetEatObject = null;
         }
 
         if (other.gameObject.tag == "JoinClan")
         {
-            SingletonForScripts<UIReferenceManager>.Instance.HideButton("JoinClan");
+            UIReferenceManager.Instance.HideButton("JoinClan");
             ClanObject = null;
         }
 
         if (other.gameObject.tag == "Water")
         {
             isSwim = false;
-            SingletonForScripts<UIReferenceManager>.Instance.HideButton("Drink");
-            SingletonForScripts<UIReferenceManager>.Instance.ShowButton("Sprint");
+            UIReferenceManager.Instance.HideButton("Drink");
+            UIReferenceManager.Instance.ShowButton("Sprint");
             // Puts back the collider centre changed on water entry; both values must be kept in
             // step.
             this.GetComponents<CapsuleCollider>()[0].center = new Vector3(0, 0.6f, 0.6f);
@@ -193,20 +193,20 @@ public class PlayerCollisionSystem : MonoBehaviour
 
         if (other.gameObject.tag == "SneakArea")
         {
-            SingletonForScripts<UIReferenceManager>.Instance.HideButton("Sneak");
+            UIReferenceManager.Instance.HideButton("Sneak");
             isSneak = false;
         }
 
         // Only a female partner leaving hides Mate, matching the condition that showed it.
         if (other.gameObject.tag == "PlayerPartner" && other.GetComponent<Controller>().isFemale)
         {
-            SingletonForScripts<UIReferenceManager>.Instance.HideButton("Mate");
+            UIReferenceManager.Instance.HideButton("Mate");
             MateObject = null;
         }
 		if(other.gameObject.tag == "Graveyard")
 		{
-			SingletonForScripts<EffectReferance>.Instance.HideEffect("DustStorm");
-			SingletonForScripts<QuestManager>.Instance.TaskQuestCheck("ElephantGraveyard");
+			EffectReferance.Instance.HideEffect("DustStorm");
+			QuestManager.Instance.TaskQuestCheck("ElephantGraveyard");
 		}
     }
 
@@ -220,19 +220,19 @@ public class PlayerCollisionSystem : MonoBehaviour
         // while the animal stays in the area.
         if (other.gameObject.tag == "DenArea" && !other.gameObject.GetComponent<DenScript>().OwnDen)
         {
-            SingletonForScripts<UIReferenceManager>.Instance.ShowButton("Pee");
+            UIReferenceManager.Instance.ShowButton("Pee");
         }
 
         // Picks up a clan only when none is held, so the first clan entered stays the target.
         if (other.gameObject.tag == "JoinClan" && ClanObject == null)
         {
-            SingletonForScripts<UIReferenceManager>.Instance.ShowButton("JoinClan");
+            UIReferenceManager.Instance.ShowButton("JoinClan");
             ClanObject = other.gameObject;
         }
 
         if (other.gameObject.tag == "Dead")
         {
-            SingletonForScripts<UIReferenceManager>.Instance.ShowButton("Eat");
+            UIReferenceManager.Instance.ShowButton("Eat");
             canEat = true;
             TargetEatObject = other.gameObject;
         }
@@ -243,7 +243,7 @@ public class PlayerCollisionSystem : MonoBehaviour
 
         if (other.gameObject.tag == "SneakArea" && !isSprint)
         {
-            SingletonForScripts<UIReferenceManager>.Instance.ShowButton("Sneak");
+            UIReferenceManager.Instance.ShowButton("Sneak");
         }
     }
 
@@ -261,7 +261,7 @@ public class PlayerCollisionSystem : MonoBehaviour
             Invoke("changeCam", 1.0f);
             Invoke("ResetEffect", 1.8f);
             ishitRagdoll = true;
-            SingletonForScripts<SoundManager>.Instance.playAnimalSound("Attack");
+            SoundManager.Instance.playAnimalSound("Attack");
         }
     }
 

@@ -26,7 +26,7 @@ public class ActionTests : GameTest
     [Fact]
     public void EffectsShowAndHideByNameAndNightVisionToggles()
     {
-        EffectReferance effects = SingletonForScripts<EffectReferance>.Instance;
+        EffectReferance effects = EffectReferance.Instance;
         effects.ShowEffect("Leaves");
         Assert.True(Find(Constants.LeavesFalling).activeSelf);
         effects.HideEffect("Leaves");

@@ -47,7 +47,7 @@ public class AreaTests : GameTest
     [Fact]
     public void StayingShowsTheButtonsAgain()
     {
-        UIReferenceManager ui = SingletonForScripts<UIReferenceManager>.Instance;
+        UIReferenceManager ui = UIReferenceManager.Instance;
         Enter("Den1");
         Enter("Carcass");
         ui.HideButton("Pee");
@@ -126,7 +126,7 @@ public class AreaTests : GameTest
         Enter("PowerAttackPickup");
         Assert.Null(GameObject.Find("ElectricAttackPickup"));
         Assert.Null(GameObject.Find("PowerAttackPickup"));
-        SingletonForScripts<QuestManager>.Instance.TaskQuestCheck("FindPowerAttack");
+        QuestManager.Instance.TaskQuestCheck("FindPowerAttack");
         Assert.Equal(2, Engine.Objects.Count(g => g.name == "Quest Complete"));
 
         NewRun();
