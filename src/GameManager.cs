@@ -211,13 +211,13 @@ public class GameManager : SingletonForScripts<GameManager> {
 	public void SpecialAttackButtons()
 	{
 		if(UserPrefs.ElectricAttack>0)
-			UIReferenceManager.Instance.UnLockButton("ElectricAttack");
+			UIReferenceManager.Instance.UnLockButton(Constants.ElectricAttackButton);
 		else
-			UIReferenceManager.Instance.LockButton("ElectricAttack");
+			UIReferenceManager.Instance.LockButton(Constants.ElectricAttackButton);
 		if(UserPrefs.PowerAttack>0)
-			UIReferenceManager.Instance.UnLockButton("PowerAttack");
+			UIReferenceManager.Instance.UnLockButton(Constants.PowerAttackButton);
 		else
-			UIReferenceManager.Instance.LockButton("PowerAttack");
+			UIReferenceManager.Instance.LockButton(Constants.PowerAttackButton);
 	}
 	//For MainMenu
 	

@@ -26,11 +26,11 @@ public class PlayerCollisionSystem : MonoBehaviour
         // this component leave the HUD alone.
         if (_controller.isActive)
         {
-            UIReferenceManager.Instance.HideButton("Eat");
-            UIReferenceManager.Instance.HideButton("Drink");
-            UIReferenceManager.Instance.HideButton("Mate");
-            UIReferenceManager.Instance.HideButton("Pee");
-            UIReferenceManager.Instance.HideButton("Sleep");
+            UIReferenceManager.Instance.HideButton(Constants.EatButton);
+            UIReferenceManager.Instance.HideButton(Constants.DrinkButton);
+            UIReferenceManager.Instance.HideButton(Constants.MateButton);
+            UIReferenceManager.Instance.HideButton(Constants.PeeButton);
+            UIReferenceManager.Instance.HideButton(Constants.SleepButton);
            
         }
     }
@@ -54,7 +54,7 @@ public class PlayerCollisionSystem : MonoBehaviour
         {
             inDenArea = true;
             DenObject = other.gameObject;
-            UIReferenceManager.Instance.ShowButton("DenStats");
+            UIReferenceManager.Instance.ShowButton(Constants.DenStats);
             other.GetComponent<DenScript>().DisplayStats();
         }
 
@@ -62,23 +62,23 @@ public class PlayerCollisionSystem : MonoBehaviour
         // each other.
         if (other.gameObject.tag == "DenArea" && !other.gameObject.GetComponent<DenScript>().OwnDen)
         {
-            UIReferenceManager.Instance.ShowButton("Pee");
+            UIReferenceManager.Instance.ShowButton(Constants.PeeButton);
         }
 
         if (other.gameObject.tag == "DenArea" && other.gameObject.GetComponent<DenScript>().OwnDen)
         {
-            UIReferenceManager.Instance.ShowButton("Sleep");
+            UIReferenceManager.Instance.ShowButton(Constants.SleepButton);
         }
         if (other.gameObject.tag == "Dead")
         {
-            UIReferenceManager.Instance.ShowButton("Eat");
+            UIReferenceManager.Instance.ShowButton(Constants.EatButton);
             canEat = true;
             TargetEatObject = other.gameObject;
         }
 
         if (other.gameObject.tag == "JoinClan")
         {
-            UIReferenceManager.Instance.ShowButton("JoinClan");
+            UIReferenceManager.Instance.ShowButton(Constants.JoinClan);
             ClanObject = other.gameObject;
         }
 
@@ -90,8 +90,8 @@ public class PlayerCollisionSystem : MonoBehaviour
             isSwim = true;
             _controller.ResetStamina();
             this.GetComponents<CapsuleCollider>()[0].center = new Vector3(0, 1.2f, 0.7f);
-            UIReferenceManager.Instance.ShowButton("Drink");
-            UIReferenceManager.Instance.HideButton("Sprint");
+            UIReferenceManager.Instance.ShowButton(Constants.DrinkButton);
+            UIReferenceManager.Instance.HideButton(Constants.SprintButton);
             canDrink = true;
         }
 
@@ -101,18 +101,18 @@ public class PlayerCollisionSystem : MonoBehaviour
         // set.
         if(inDenArea && DenObject.GetComponent<DenScript>().OwnDen && other.gameObject.tag=="PlayerPartner" && !other.GetComponent<Controller>().IsDeath && other.GetComponent<Controller>().isFemale && UserPrefs.CurrentLevel >= 4)
         {
-            UIReferenceManager.Instance.ShowButton("Mate");
+            UIReferenceManager.Instance.ShowButton(Constants.MateButton);
             MateObject = other.gameObject;
         }
 
         if (other.gameObject.tag == "SneakArea" && !isSprint)
         {
-            UIReferenceManager.Instance.ShowButton("Sneak");
+            UIReferenceManager.Instance.ShowButton(Constants.SneakButton);
         }
 
 		if(other.gameObject.tag == "Graveyard")
 		{
-			EffectReferance.Instance.ShowEffect("DustStorm");
+			EffectReferance.Instance.ShowEffect(Constants.DustEffect);
 		}
 
         // A pickup is counted and saved before the object is destroyed, so it cannot be collected
@@ -156,9 +156,9 @@ public class PlayerCollisionSystem : MonoBehaviour
             // Clearing DenObject here keeps the mate check from reading a den the animal has left.
             inDenArea = false;
             DenObject = null;
-            UIReferenceManager.Instance.HideButton("Pee");
-            UIReferenceManager.Instance.HideButton("Sleep");
-            UIReferenceManager.Instance.HideButton("DenStats");
+            UIReferenceManager.Instance.HideButton(Constants.PeeButton);
+            UIReferenceManager.Instance.HideButton(Constants.SleepButton);
+            UIReferenceManager.Instance.HideButton(Constants.DenStats);
         }
 
         if (other.gameObject.tag == "Enemy")
@@ -169,22 +169,22 @@ public class PlayerCollisionSystem : MonoBehaviour
 
         if (other.gameObject.tag == "Dead")
         {
-            UIReferenceManager.Instance.HideButton("Eat");
+            UIReferenceManager.Instance.HideButton(Constants.EatButton);
             canEat = false;
             TargetEatObject = null;
         }
 
         if (other.gameObject.tag == "JoinClan")
         {
-            UIReferenceManager.Instance.HideButton("JoinClan");
+            UIReferenceManager.Instance.HideButton(Constants.JoinClan);
             ClanObject = null;
         }
 
         if (other.gameObject.tag == "Water")
         {
             isSwim = false;
-            UIReferenceManager.Instance.HideButton("Drink");
-            UIReferenceManager.Instance.ShowButton("Sprint");
+            UIReferenceManager.Instance.HideButton(Constants.DrinkButton);
+            UIReferenceManager.Instance.ShowButton(Constants.SprintButton);
             // Puts back the collider centre changed on water entry; both values must be kept in
             // step.
             this.GetComponents<CapsuleCollider>()[0].center = new Vector3(0, 0.6f, 0.6f);
@@ -193,19 +193,19 @@ public class PlayerCollisionSystem : MonoBehaviour
 
         if (other.gameObject.tag == "SneakArea")
         {
-            UIReferenceManager.Instance.HideButton("Sneak");
+            UIReferenceManager.Instance.HideButton(Constants.SneakButton);
             isSneak = false;
         }
 
         // Only a female partner leaving hides Mate, matching the condition that showed it.
         if (other.gameObject.tag == "PlayerPartner" && other.GetComponent<Controller>().isFemale)
         {
-            UIReferenceManager.Instance.HideButton("Mate");
+            UIReferenceManager.Instance.HideButton(Constants.MateButton);
             MateObject = null;
         }
 		if(other.gameObject.tag == "Graveyard")
 		{
-			EffectReferance.Instance.HideEffect("DustStorm");
+			EffectReferance.Instance.HideEffect(Constants.DustEffect);
 			QuestManager.Instance.TaskQuestCheck("ElephantGraveyard");
 		}
     }
@@ -220,19 +220,19 @@ public class PlayerCollisionSystem : MonoBehaviour
         // while the animal stays in the area.
         if (other.gameObject.tag == "DenArea" && !other.gameObject.GetComponent<DenScript>().OwnDen)
         {
-            UIReferenceManager.Instance.ShowButton("Pee");
+            UIReferenceManager.Instance.ShowButton(Constants.PeeButton);
         }
 
         // Picks up a clan only when none is held, so the first clan entered stays the target.
         if (other.gameObject.tag == "JoinClan" && ClanObject == null)
         {
-            UIReferenceManager.Instance.ShowButton("JoinClan");
+            UIReferenceManager.Instance.ShowButton(Constants.JoinClan);
             ClanObject = other.gameObject;
         }
 
         if (other.gameObject.tag == "Dead")
         {
-            UIReferenceManager.Instance.ShowButton("Eat");
+            UIReferenceManager.Instance.ShowButton(Constants.EatButton);
             canEat = true;
             TargetEatObject = other.gameObject;
         }
@@ -243,7 +243,7 @@ public class PlayerCollisionSystem : MonoBehaviour
 
         if (other.gameObject.tag == "SneakArea" && !isSprint)
         {
-            UIReferenceManager.Instance.ShowButton("Sneak");
+            UIReferenceManager.Instance.ShowButton(Constants.SneakButton);
         }
     }
 

@@ -103,7 +103,7 @@ public class PlayerStatsSystem : MonoBehaviour
             // The revive screen appears only when no living tagged partner remains.
             if (GameObject.FindGameObjectsWithTag("PlayerPartner").Length < 1)
             {
-                Instantiate(Resources.Load("UI/Revive"));
+                Instantiate(Resources.Load(Constants.RevivePopup));
             }
       }
     }
@@ -326,11 +326,11 @@ public class PlayerStatsSystem : MonoBehaviour
     {
         if (!isCub)
         {
-            tempObj = (GameObject)Instantiate(Resources.Load("UIPrefabs/Player1"));
+            tempObj = (GameObject)Instantiate(Resources.Load(Constants.PlayerUIImage));
         }
         if (isCub)
         {
-            tempObj = (GameObject)Instantiate(Resources.Load("UIPrefabs/Cub"));
+            tempObj = (GameObject)Instantiate(Resources.Load(Constants.CubUIImage));
 
         }
         tempObj.transform.SetParent(GameObject.FindWithTag("InGameHud").transform.FindChild("PlayerStatsArea").transform);
