@@ -156,7 +156,6 @@ public class GameManager : SingletonForScripts<GameManager> {
 		GameObject.FindWithTag ("UniStorm").GetComponent<UniStormMobileWeatherSystem_C>().startTime+=value;
 	}
 	//FOr Slping
-	//FOr SLPING	
 	private float StartTime;
 	private float delay=0f;
 	private float currentTime;
