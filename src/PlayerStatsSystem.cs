@@ -165,8 +165,6 @@ public class PlayerStatsSystem : MonoBehaviour
         {
             if (Value > 0)
                 CurrentSpeedStamina = CurrentSpeedStamina - Value;
-            else
-                CurrentSpeedStamina = CurrentSpeedStamina;
         }
         else if (CurrentSpeedStamina <= 0)
         {
