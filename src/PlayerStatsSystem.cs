@@ -23,7 +23,7 @@ public class PlayerStatsSystem : MonoBehaviour
     public bool isCub;
 
     public PlayerHealthSystem PlayerStatsHandler;
-    GameObject tempObj;
+    GameObject PlayerHud;
 
     private float ThirstDescreaseby = 0.01f;
     private float HungerDescreaseby = 0.01f;
@@ -313,10 +313,10 @@ public class PlayerStatsSystem : MonoBehaviour
     {
         // Moves this HUD card and its container to index 0 so the active player is listed first,
         // only when there is more than one card.
-        if (gameObject.tag == "Player" && tempObj.transform.parent.childCount > 1)
+        if (gameObject.tag == "Player" && PlayerHud.transform.parent.childCount > 1)
         {
-            tempObj.transform.parent.SetSiblingIndex(0);
-            tempObj.transform.SetSiblingIndex(0);
+            PlayerHud.transform.parent.SetSiblingIndex(0);
+            PlayerHud.transform.SetSiblingIndex(0);
         }
     }
 
@@ -324,22 +324,22 @@ public class PlayerStatsSystem : MonoBehaviour
     {
         if (!isCub)
         {
-            tempObj = (GameObject)Instantiate(Resources.Load(Constants.PlayerUIImage));
+            PlayerHud = (GameObject)Instantiate(Resources.Load(Constants.PlayerUIImage));
         }
         if (isCub)
         {
-            tempObj = (GameObject)Instantiate(Resources.Load(Constants.CubUIImage));
+            PlayerHud = (GameObject)Instantiate(Resources.Load(Constants.CubUIImage));
 
         }
-        tempObj.transform.SetParent(GameObject.FindWithTag("InGameHud").transform.FindChild("PlayerStatsArea").transform);
-        tempObj.transform.localScale = new Vector3(1, 1, 1);
+        PlayerHud.transform.SetParent(GameObject.FindWithTag("InGameHud").transform.FindChild("PlayerStatsArea").transform);
+        PlayerHud.transform.localScale = new Vector3(1, 1, 1);
 
 
         if (!isCub)
         {
             // Only adult cards are bound to a PlayerHealthSystem; a cub leaves PlayerStatsHandler
             // unset.
-            PlayerStatsHandler = tempObj.GetComponent<PlayerHealthSystem>();
+            PlayerStatsHandler = PlayerHud.GetComponent<PlayerHealthSystem>();
             PlayerStatsHandler.StatsOf = gameObject;
         }
 
