@@ -10,8 +10,6 @@ using UnityEngine.UI;
 
 public static class Scenes
 {
-    private static GameManager Manager { get { return GameManager.Instance; } }
-
     // Registers the scenes and prefabs, creates the boot objects and loads MainMenu.
     public static void Start()
     {
@@ -19,7 +17,7 @@ public static class Scenes
         Application.RegisterScene(Constants.GamePlay, GamePlay);
         Resources.Register(Constants.PlayerUIImage, PlayerCard);
         Resources.Register(Constants.CubUIImage, () => Make("Cub1"));
-        Resources.Register(Constants.RevivePopup, () => MakeButton("Revive", null, () => Manager.ResetGamePlay()).gameObject);
+        Resources.Register(Constants.RevivePopup, () => MakeButton("Revive", null, () => GameManager.Instance.ResetGamePlay()).gameObject);
         Resources.Register(Constants.LoadingUi, () => Make("Loading", "LoadingUi"));
         Resources.Register(Constants.InAppPurchaseSuccessfull, PurchasePopup);
         Resources.Register(Constants.QuestComplete, () => Make("Quest Complete"));
@@ -37,7 +35,7 @@ public static class Scenes
 
     private static void MainMenu()
     {
-        MakeButton("Play", null, () => Manager.LoadLevel(1));
+        MakeButton("Play", null, () => GameManager.Instance.LoadLevel(1));
     }
 
     private static void GamePlay()
@@ -66,7 +64,7 @@ public static class Scenes
         ui.Buttons = names.Select(n => MakeButton(n, hud, null)).ToArray();
         foreach (Button b in ui.Buttons)
             b.gameObject.SetActive(!hidden.Contains(b.name));
-        MakeButton("Home", hud, () => Manager.LoadLevel(0));
+        MakeButton("Home", hud, () => GameManager.Instance.LoadLevel(0));
 
         GameObject camera = Make("Main Camera", "MainCamera");
         camera.AddComponent<Camera>();
@@ -76,7 +74,7 @@ public static class Scenes
         effects.NightVision = Make("NightVision", parent: camera);
         effects.NightVision.AddComponent<DemoAdvancedNightVision>().enabled = false;
         ui.Buttons.First(b => b.name == Constants.NightVision).onClick.AddListener(() => EffectReferance.Instance.ActiveNightVision());
-        ui.Buttons.First(b => b.name == Constants.SleepButton).onClick.AddListener(() => Manager.Start_TimeTravel());
+        ui.Buttons.First(b => b.name == Constants.SleepButton).onClick.AddListener(() => GameManager.Instance.Start_TimeTravel());
 
         UniStormMobileWeatherSystem_C weather = Make("UniStorm", "UniStorm").AddComponent<UniStormMobileWeatherSystem_C>();
         weather.realStartTime = 20;
